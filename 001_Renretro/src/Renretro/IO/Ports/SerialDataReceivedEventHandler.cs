@@ -1,0 +1,4 @@
+namespace Renretro.IO.Ports
+{
+    internal delegate void SerialDataReceivedEventHandler(object sender, SerialDataReceivedEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace Renretro.IO.Ports
+{
+    internal delegate void SerialErrorReceivedEventHandler(object sender, SerialErrorReceivedEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace Renretro.IO.Ports
+{
+    internal delegate void SerialPinChangedEventHandler(object sender, SerialPinChangedEventArgs e);
+}

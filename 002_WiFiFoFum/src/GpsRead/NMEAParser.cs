@@ -1,0 +1,82 @@
+using System;
+
+namespace GpsRead
+{
+	public class NmeaParser
+	{
+		private string nmeaDump="";
+		
+		public NmeaParser()
+		{
+			GGA=new GpGga();
+			GSA=new GpGsa();
+			GSV=new GpGsv();
+			RMC=new GpRmc();
+			UNK=new GpUnknown();
+		}
+		public string NmeaDump
+		{
+			get
+			{
+				return nmeaDump;
+			}
+			set
+			{
+				nmeaDump+=value;
+			}
+		}
+		const string splitStrings="\n";
+		public GpGga GGA;
+		public GpGsa GSA;
+		public GpGsv GSV;
+		public GpRmc RMC;
+		public GpUnknown UNK;
+
+		public void ParseCodes()				//this function will parse the result and break up each line
+		{
+			string []sep={splitStrings}; 
+			string []temp=NmeaDump.Split(sep[0].ToCharArray());
+			
+			foreach(string strCode in temp)
+			{	
+				if(strCode.Length>6 & strCode.StartsWith("$GP"))
+				{
+					string msg=strCode.Substring(3,3);
+
+					switch( msg )
+					{
+						case "GGA":
+							GGA.Code=strCode;
+							GGA.Parse();
+							break;
+						case "GSA":
+							GSA.Code=strCode;
+							GSA.Parse();
+							break;
+						case "GSV":
+							GSV.Code=strCode;
+							GSV.Parse();
+							break;
+						case "RMC":
+							RMC.Code=strCode;
+							RMC.Parse();
+							break;
+						default:
+							UNK.Code=strCode;
+							break;
+					}//switch
+				}//if
+			}//foreach
+
+			int pos=temp.Length;
+			nmeaDump=temp[pos-1]; // keep the unfinished rest for the next call
+		}
+		
+		public override string ToString()
+		{
+			return GGA.ToString() + "\r\n" + GSA.ToString() + "\r\n" + GSV.ToString() + "\r\n"
+				+ RMC.ToString() + "\r\n";
+		}
+	}
+
+}

@@ -1,0 +1,226 @@
+using System;
+using System.Drawing;
+using System.Collections;
+using System.Threading;
+using System.Windows.Forms;
+using WifiCore;
+
+namespace WiFiFoFum
+{
+	public partial class APVisualisation : System.Windows.Forms.Control
+	{
+	
+		#region Variables etc
+		Hashtable list;
+		Font font;
+		SolidBrush textBrush;
+		Bitmap back;
+		Bitmap buffer;
+		ScrollBar zoomLevelScrollBar;
+		Hashtable radaritems;
+		int size; //current zoom that we're at
+		public bool ExtendedInfo;
+		Rectangle screen; // Rectangle for screen
+		Rectangle bufferrect; // Rectangle for buffer
+		WiFiFoFum parent;
+		int highest;
+		int lowest;
+		double scanangle;
+		#endregion
+		
+		#region Properties
+		public int APSize
+		{
+			get
+			{
+				return size;
+			}
+			set
+			{
+				size = value;
+			}
+		}
+
+		public SolidBrush TextBrush
+		{
+			get
+			{
+				return textBrush;
+			}
+			set
+			{
+				textBrush = value;
+			}
+		}
+
+		#endregion
+		#region Public functions
+		public bool ChangeBackImage(string s)
+		{
+
+			try
+			{
+				// Get Assembly path - keep radar image in same dir as dll
+				Bitmap b = new Bitmap(System.IO.Path.GetDirectoryName (System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName ) + "\\" + s);
+				back = b;
+				return true;
+			}
+			catch(Exception)
+			{
+				MessageBox.Show("Radar image not found, using default");
+				back = new Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("WiFiFoFum.back.png"));
+				return false;
+			}
+
+		}
+
+		public void SetMaxAndMin(int high, int low)
+		{
+			highest = high;
+			lowest = low;
+		}
+
+		public void Update(Hashtable aplist)
+		{
+			lock(this)
+			{
+				list = aplist;
+			}
+			Paint(this.CreateGraphics());
+		}
+
+		protected override void OnPaintBackground(PaintEventArgs e)
+		{
+			// ignore all drawing to prevent flickering
+		}
+
+		int numThreads;
+		bool closeRequested;
+		public void Start()
+		{
+			if (numThreads > 0)
+				return ;
+
+			numThreads ++;
+			closeRequested = false;			
+		}
+		
+		public void Stop()
+		{
+			closeRequested = true;
+		}
+
+		void DrawRadar(object o, EventArgs e)
+		{
+			Paint(this.CreateGraphics());
+		}
+
+
+		public void ThreadProc()
+		{
+			EventHandler dr = new EventHandler(DrawRadar);
+			do
+			{
+				this.Invoke(dr);
+			} while(!closeRequested);
+
+			// done paint event
+			this.Invoke(new EventHandler(CloseMe));
+		}
+
+		void CloseMe(object o, EventArgs e)
+		{
+			numThreads --;
+		}
+		#endregion
+		#region Private variables
+		Thread animationThread;
+		int count = 0;
+		#endregion
+
+		#region Paint
+		void Paint (Graphics gg)
+		{
+			lock (this)
+			{
+				// Create offscreen drawing area and graphic
+				Graphics g = Graphics.FromImage(buffer);
+
+				// wipe it clear
+				g.Clear(this.BackColor);
+
+				// draw the background
+				g.DrawImage(back,0,0);
+				
+				if(list!=null)
+				{
+
+					// draw ap markers
+					float x = 0.0f;
+					float y = 0.0f;
+					double angle = 0;
+					int rangle = 40;
+					int hl = highest - lowest;
+
+					foreach(AccessPoint ap in list.Values)
+					{
+						
+						//dynamic RSSI scaling
+						if(parent.dynamicRSSIMode.Checked)
+						{
+							int newval = ap.signalStrength - lowest;
+							double newperc = (double)newval / (double)hl * 100;
+							rangle = 100 - (int)newperc;
+						}
+						else
+						{
+							rangle = ap.SignalStrength*-1;
+						}
+										
+						// fit within boundaries of radar - this will cleverly drop signals below 0%
+						if(rangle>100)
+							rangle = 100;
+						if(rangle<0)
+							rangle = 0;
+
+						// change rangle into cartesian co-ordinates
+						// Magic numbers due to radar dimensions ~ 270*270
+						double rad = (Math.PI/180.0)*angle;
+						x = (float)((rangle)*Math.Cos(rad) + 119);
+						y = (float)((rangle)*Math.Sin(rad) + 150);
+
+						Point[] p = this.GetPolygon((int)x,(int)y);
+						if(ap.Privacy == 1)
+						{
+						
+							g.FillPolygon(textBrush,p);
+						}
+						else
+						{
+							g.DrawPolygon(new Pen(textBrush.Color),p);
+						}
+
+						string s = ExtendedInfo ? System.String.Concat(System.String.Concat(ap.SSID,"\n"),ap.signalStrength) : ap.SSID;
+						g.DrawString(s,font,textBrush,x,y);
+						angle+=40;
+					}
+				}
+
+				
+				// copy offscreen buffer onto screen
+				
+				gg.DrawImage(buffer,screen,bufferrect,GraphicsUnit.Pixel);
+			}
+		}
+		#endregion
+
+		#region event handlers
+
+		protected override void OnPaint (PaintEventArgs e)
+		{
+			Paint(e.Graphics);
+			base.OnPaint (e);
+		}
+		#endregion
+	}
+}
