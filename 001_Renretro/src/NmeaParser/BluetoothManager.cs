@@ -82,6 +82,7 @@ namespace NmeaParser
 			try
 			{
 				btStream = new NmeaBTStream(macAddy);
+				btStream.Open();
 				return true;
 			}
 			catch

@@ -66,6 +66,7 @@ namespace NmeaParser
 				if(this.checker == null || !this.checker.Enabled)
 				{
 					this.checker = new ParserFeederChecker(this);
+					this.checker.Enabled = true;
 				}
 				return this.enabled;
 			}

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Collections;
 using System.Threading;
 using System.Windows.Forms;
-using WifiCore;
 
 namespace WiFiFoFum
 {
@@ -22,7 +21,6 @@ namespace WiFiFoFum
 		public bool ExtendedInfo;
 		Rectangle screen; // Rectangle for screen
 		Rectangle bufferrect; // Rectangle for buffer
-		WiFiFoFum parent;
 		int highest;
 		int lowest;
 		double scanangle;
@@ -162,11 +160,11 @@ namespace WiFiFoFum
 					int rangle = 40;
 					int hl = highest - lowest;
 
-					foreach(AccessPoint ap in list.Values)
+					foreach(AccessPointScan ap in list.Values)
 					{
 						
 						//dynamic RSSI scaling
-						if(parent.dynamicRSSIMode.Checked)
+						if(RegistryManager.DynamicRSSI)
 						{
 							int newval = ap.signalStrength - lowest;
 							double newperc = (double)newval / (double)hl * 100;

@@ -3,9 +3,6 @@ using System.Management;
 using System.IO.Ports;
 using System.Windows.Forms;
 using WiFiFoFum.Aircard;
-using Inssider.Common;
-using Inssider;
-using Inssider.Export;
 
 namespace WiFiFoFum
 {

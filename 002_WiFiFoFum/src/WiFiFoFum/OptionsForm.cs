@@ -7,7 +7,6 @@ using System.Resources;
 using System.Reflection;
 using System.Diagnostics;
 using System.IO;
-using Microsoft.WindowsCE.Forms;
 using NmeaParser;
 
 namespace WiFiFoFum

@@ -371,7 +371,8 @@ namespace WiFiFoFum {
 
 		// Get list of APs visible in area
 		internal static Hashtable ScanAPList(string dev) {
-			throw new Exception("ScanAPList not implemented");
+			StartAPScan();
+			return GetAPList(dev);
 		}
 	
 

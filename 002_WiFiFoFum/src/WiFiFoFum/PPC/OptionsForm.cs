@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data;
 
 using Microsoft.Win32;
-using Microsoft.WindowsCE.Forms;
 using System.Data.OleDb;
 using System.Diagnostics;
 using System.IO;

@@ -8,7 +8,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using WiFiFoFum;
-using Microsoft.WindowsCE.Forms;
 using Aspecto.FlowFX;
 
 namespace WiFiFoFum.SP

@@ -6,7 +6,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.WindowsCE.Forms;
 
 
 namespace WiFiFoFum.SP
