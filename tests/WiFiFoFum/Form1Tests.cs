@@ -296,6 +296,7 @@ namespace Tests.WiFiFoFum
 			{
 				RegistryManager.GPSPort = first.Port;
 				RegistryManager.AutoOpenGPS = true;
+				RegistryManager.FlowFXEnabled = false;
 				Start();
 				Assert.True(Until(() => Get<Blinker>("blinker1").On, 10000));
 				Assert.Equal(Strings.GPS + ": " + Strings.Fix + "  " + Strings.Sats + ": 8  " + Strings.HDOP + ": 1.3", Text("gpsLabel"));
@@ -305,7 +306,14 @@ namespace Tests.WiFiFoFum
 				Assert.Equal(-151.21, row.Lon, 3);
 				Assert.Equal(1.3, row.HDOP);
 
-				using(new Dialogs(f => { RegistryManager.GPSPort = second.Port; f.Close(); }))
+				// the root options screen shows the lines and the state while the GPS is open
+				using(new Dialogs(f => {
+					OptionsForm options = (OptionsForm)f;
+					Assert.True(Until(() => options.OutputTextBox.Text.Contains("$GPRMC,123520,A,"), 5000));
+					Assert.Contains(Strings.Sats, options.SerialLabel.Text);
+					RegistryManager.GPSPort = second.Port;
+					f.Close();
+				}))
 					Click("optionsMenuItem");
 				Assert.Equal(String.Format(Strings.GPSReconnecting, second.Port), Text("gpsLabel"));
 				Assert.Equal(second.Port, Get<OpenNetParserFeeder>("feeder").CurrentPort);
@@ -457,6 +465,7 @@ namespace Tests.WiFiFoFum
 			int port = FreePort();
 			string url = "http://127.0.0.1:" + port + "/version.txt";
 			HttpListener server = new HttpListener();
+			ManualResetEvent served = new ManualResetEvent(reply == null);
 			if(reply != null)
 			{
 				server.Prefixes.Add("http://127.0.0.1:" + port + "/");
@@ -466,6 +475,7 @@ namespace Tests.WiFiFoFum
 					byte[] body = Encoding.ASCII.GetBytes(reply);
 					context.Response.OutputStream.Write(body, 0, body.Length);
 					context.Response.Close();
+					served.Set();
 				}, null);
 			}
 			string got = null;
@@ -473,7 +483,8 @@ namespace Tests.WiFiFoFum
 			Updater updater = new Updater();
 			updater.NewVersionAvailable += delegate(string v) { got = v; done.Set(); };
 			updater.Check("WiFiFoFum", Form1.version, url);
-			done.WaitOne(3000);
+			Assert.True(served.WaitOne(5000));
+			done.WaitOne(500);
 			if(reply != null)
 				server.Close();
 			return got;
@@ -566,7 +577,8 @@ namespace Tests.WiFiFoFum
 			}
 			finally
 			{
-				program.Kill();
+				if(!program.HasExited)
+					program.Kill();
 				program.WaitForExit();
 			}
 		}

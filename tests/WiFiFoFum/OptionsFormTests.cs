@@ -21,7 +21,6 @@ namespace Tests.WiFiFoFum
 		// Xvfb has no window manager to activate a window, so raise what activation raises.
 		static OptionsForm Open()
 		{
-			RegistryManager.AgressiveScanning = false;
 			OptionsForm form = new OptionsForm();
 			form.Show();
 			typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { EventArgs.Empty });
@@ -40,7 +39,7 @@ namespace Tests.WiFiFoFum
 				port.SelectedItem = "COM9:";
 				Find<ComboBox>(form, "baudComboBox").SelectedItem = "57600";
 				Find<TrackBar>(form, "scanSpeedTrackBar").Value = 2000;
-				Find<CheckBox>(form, "soundEnabledCheckBox").Checked = false;
+				Find<CheckBox>(form, "soundEnabledCheckBox").CheckState = CheckState.Unchecked;
 				Find<ComboBox>(form, "wepSoundFileComboBox").SelectedIndex = 0;
 
 				Assert.Equal("COM9:", RegistryManager.GPSPort);
