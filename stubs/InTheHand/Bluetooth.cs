@@ -26,11 +26,6 @@ namespace InTheHand.Net
 			return new BluetoothAddress(long.Parse(address.Replace(":", ""), NumberStyles.HexNumber));
 		}
 
-		public long ToInt64()
-		{
-			return address;
-		}
-
 		public override bool Equals(object obj)
 		{
 			BluetoothAddress other = obj as BluetoothAddress;
@@ -40,11 +35,6 @@ namespace InTheHand.Net
 		public override int GetHashCode()
 		{
 			return address.GetHashCode();
-		}
-
-		public override string ToString()
-		{
-			return address.ToString("X12");
 		}
 	}
 
