@@ -6,7 +6,8 @@
  * OID_802_11_BSSID_LIST query: one access point a line, "MAC,SSID,RSSI,channel,privacy,mode",
  * e.g. "00:1a:2b:3c:4d:5e,Cafe Free,-61,6,None,Infrastructure"; blank and '#' lines are skipped.
  * SystemParametersInfo(0x101) gives the platform name of env WIFIFOFUM_PLATFORM (default
- * "PocketPC"). Sounds, power requests, OID sets and CloseHandle print one line to stderr.
+ * "PocketPC"). The adapter starts joined to the SSID of env WIFIFOFUM_SSID (none when unset).
+ * Sounds, power requests, OID sets and CloseHandle print one line to stderr.
  * Failures set errno to the Win32 error code: Mono's SetLastError reads errno after the call.
  * Strings arrive as UTF-8 (DllImports without CharSet); device names in OID records are UTF-16.
  */
@@ -71,6 +72,16 @@ typedef struct {
 
 static int uio_open;
 static NDIS_802_11_SSID ssid;
+
+/* the network the adapter is joined to when the library loads */
+static void __attribute__((constructor)) join_own_network(void)
+{
+	const char *s = getenv("WIFIFOFUM_SSID");
+	if (!s)
+		return;
+	ssid.SsidLength = strlen(s) > 32 ? 32 : strlen(s);
+	memcpy(ssid.Ssid, s, ssid.SsidLength);
+}
 
 static int fail(int code)
 {

@@ -32,10 +32,12 @@ namespace Tests.WiFiFoFum
 		{
 			RegistryManager.GPSPort = "COM2:";
 			RegistryManager.GPSBaud = "9600";
+			RegistryManager.ExtendedInfo = true;
 			using (OptionsForm form = Open())
 			{
 				ComboBox port = Find<ComboBox>(form, "portComboBox");
 				Assert.Equal("COM2:", port.SelectedItem);
+				Assert.True(Find<CheckBox>(form, "extendedInfoCheckBox").Checked);
 				port.SelectedItem = "COM9:";
 				Find<ComboBox>(form, "baudComboBox").SelectedItem = "57600";
 				Find<TrackBar>(form, "scanSpeedTrackBar").Value = 2000;

@@ -783,7 +783,7 @@ namespace WiFiFoFum
 			this.listView1.FullRowSelect = true;
 			this.listView1.Location = new System.Drawing.Point(0, 0);
 			this.listView1.Name = "listView1";
-			this.listView1.Size = new System.Drawing.Size(240, 236);
+			this.listView1.Size = new System.Drawing.Size(240, 221);
 			this.listView1.TabIndex = 0;
 			this.listView1.View = System.Windows.Forms.View.Details;
 			this.listView1.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.listView1_ColumnClick);
@@ -793,7 +793,7 @@ namespace WiFiFoFum
 			this.apVisualisation1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.apVisualisation1.Location = new System.Drawing.Point(0, 0);
 			this.apVisualisation1.Name = "apVisualisation1";
-			this.apVisualisation1.Size = new System.Drawing.Size(240, 236);
+			this.apVisualisation1.Size = new System.Drawing.Size(240, 221);
 			this.apVisualisation1.Visible = false;
 			// 
 			// statusPanel
@@ -803,9 +803,9 @@ namespace WiFiFoFum
 			this.statusPanel.Controls.Add(this.gpsLabel);
 			this.statusPanel.Controls.Add(this.statusLabel);
 			this.statusPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
-			this.statusPanel.Location = new System.Drawing.Point(0, 236);
+			this.statusPanel.Location = new System.Drawing.Point(0, 221);
 			this.statusPanel.Name = "statusPanel";
-			this.statusPanel.Size = new System.Drawing.Size(240, 32);
+			this.statusPanel.Size = new System.Drawing.Size(240, 47);
 			// 
 			// statusLabel
 			// 
@@ -817,7 +817,7 @@ namespace WiFiFoFum
 			// 
 			this.gpsLabel.Location = new System.Drawing.Point(16, 16);
 			this.gpsLabel.Name = "gpsLabel";
-			this.gpsLabel.Size = new System.Drawing.Size(202, 15);
+			this.gpsLabel.Size = new System.Drawing.Size(202, 30);
 			this.gpsLabel.Text = Strings.GPS + ": " + Strings.Off;
 			// 
 			// blinker1

@@ -114,6 +114,8 @@ namespace WiFiFoFum
 
 			dynamicRSSICheckBox.Checked = RegistryManager.DynamicRSSI;			
 
+			extendedInfoCheckBox.Checked = RegistryManager.ExtendedInfo;
+
 			apSizeTextBox.Text = "" + RegistryManager.APSize;
 
 			scanSpeedTrackBar.Value = RegistryManager.ScanSpeed;
