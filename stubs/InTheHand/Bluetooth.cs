@@ -1,7 +1,8 @@
 // Stand-in for the parts of 32feet's InTheHand.Net that the NMEA Bluetooth stream uses (the served
 // InTheHand.Net.Bluetooth 4.2.5 lacks PrimaryRadio, IsSupported and the four-argument
-// DiscoverDevices, and drives a Windows radio). The radio only keeps its mode. The devices in
-// range are the lines of the text file named by env WIFIFOFUM_BT_DEVICES, read again on each use:
+// DiscoverDevices, and drives a Windows radio). The radio only keeps its mode; while it is off,
+// DiscoverDevices throws. The devices in range are the lines of the text file named by env
+// WIFIFOFUM_BT_DEVICES, read again on each use:
 // "address,name,TCP port", e.g. "00:11:22:33:44:55,Holux GPS,5001" (blank and '#' lines skipped);
 // a connection to a device is a TCP connection to 127.0.0.1 on its port (gpsdevice --tcp PORT).
 using System;
@@ -9,6 +10,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Net.Sockets;
+using InTheHand.Net.Bluetooth;
 
 namespace InTheHand.Net
 {
@@ -124,6 +126,9 @@ namespace InTheHand.Net.Sockets
 
 		public BluetoothDeviceInfo[] DiscoverDevices(int maxDevices, bool authenticated, bool remembered, bool unknown)
 		{
+			// a radio that is off can't look for devices
+			if (BluetoothRadio.PrimaryRadio.Mode == RadioMode.PowerOff)
+				throw new SocketException((int)SocketError.NetworkDown);
 			List<BluetoothDeviceInfo> devices = new List<BluetoothDeviceInfo>();
 			string file = Environment.GetEnvironmentVariable("WIFIFOFUM_BT_DEVICES");
 			if (file == null || !File.Exists(file))

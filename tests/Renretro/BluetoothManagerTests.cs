@@ -33,8 +33,11 @@ namespace Tests.Renretro
 
 				manager.PowerDown();
 				Assert.False(manager.IsOn());
+				// discovery that fails finds nothing, and a later one runs again
+				Assert.Empty(Find(manager, manager.BeginFindAll));
 				manager.PowerUp();
 				Assert.True(manager.IsOn());
+				Assert.Equal(new[] { "Holux GPS" }, Find(manager, manager.BeginFindGPSDevices));
 				Assert.True(BluetoothManager.IsSupported());
 			}
 		}

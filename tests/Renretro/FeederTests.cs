@@ -66,6 +66,9 @@ namespace Tests.Renretro
 				Assert.True(feeder.Enabled);
 				Assert.True(feeder.Stop());
 			}
+			// a checker's Threader that runs no worker stops at once
+			var idle = new AlvaTix.Threading.Threader();
+			Assert.True(System.Threading.Tasks.Task.Run(() => idle.Enabled = false).Wait(2000));
 		}
 
 		// (ParserFeeder can't be tried under Mono: its SerialPort.ReceivedBytesThreshold throws NotImplementedException)

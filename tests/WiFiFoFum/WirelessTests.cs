@@ -68,6 +68,9 @@ namespace Tests.WiFiFoFum
 			Assert.Equal("Cafe Free", WirelessManager.SSID);
 			WirelessManager.DisassociateAP(WirelessManager.dev);
 			Assert.Equal("Wireless&", WirelessManager.SSID);
+			// the setters hand the driver the whole record, its Data word too
+			WirelessManager.TxPowerLevel = 5;
+			WirelessManager.AuthenticationMode = NDIS_802_11_AUTHENTICATION_MODE.Ndis802_11AuthModeShared;
 		}
 
 		[Fact]

@@ -118,8 +118,14 @@ namespace NmeaParser
 		private void doDiscover()
 		{
 			discovering = true;
-			BluetoothClient btc = new BluetoothClient();
-			BluetoothDeviceInfo[] bdis = btc.DiscoverDevices(10,true,false,true);
+			// a radio that is off or a failing stack finds no devices
+			BluetoothDeviceInfo[] bdis = new BluetoothDeviceInfo[0];
+			try
+			{
+				using (BluetoothClient btc = new BluetoothClient())
+					bdis = btc.DiscoverDevices(10,true,false,true);
+			}
+			catch{;}
 			ArrayList gpsDevices = new ArrayList();
 			foreach(BluetoothDeviceInfo tmpbdi in bdis)
 			{

@@ -129,7 +129,7 @@ namespace NmeaParser
 			{
 				try
 				{
-					line = port.ReadLine();
+					line = ((SerialPort)sender).ReadLine();
 				}
 				catch
 				{
@@ -137,6 +137,7 @@ namespace NmeaParser
 					continue;
 				}
 				poo++;
+				lastDataAge = DateTime.Now.Ticks;
 				if (LineRead != null) 
 				{
 					LineRead(line);

@@ -6,7 +6,7 @@ namespace System
 	{
 		public ArgumentOutOfRangeException() : base(MRes.GetString(MRes.Arg_ArgumentOutOfRangeException))
 		{ }
-		public ArgumentOutOfRangeException(string paramName) : base(paramName)
+		public ArgumentOutOfRangeException(string paramName) : base(MRes.GetString(MRes.Arg_ArgumentOutOfRangeException), paramName)
 		{ }
 		public ArgumentOutOfRangeException(string paramName, string message) : base(message, paramName)
 		{ }

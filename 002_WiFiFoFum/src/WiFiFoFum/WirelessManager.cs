@@ -163,9 +163,12 @@ namespace WiFiFoFum {
 			lock(WiFiLock) {
 				if ( DriverHandle != IntPtr.Zero )
 					throw new IOException("Wireless connection already initialized!");
-				// Share mode 0 opens the device exclusively; the result is stored without being
-				// checked.
-				DriverHandle = CreateFile(NDIS_FILE_NAME, GENERIC_READ | GENERIC_WRITE, 0, 0, OPEN_EXISTING, FILE_ATTRIBUTE_NORMAL, INVALID_HANDLE_VALUE);
+				// Share mode 0 opens the device exclusively; when that fails DriverHandle stays
+				// zero and the system error text is thrown.
+				IntPtr handle = CreateFile(NDIS_FILE_NAME, GENERIC_READ | GENERIC_WRITE, 0, 0, OPEN_EXISTING, FILE_ATTRIBUTE_NORMAL, INVALID_HANDLE_VALUE);
+				if ( handle == new IntPtr(INVALID_HANDLE_VALUE) )
+					throw new IOException(String.Format("WiFiMan: {0}", GetLastErrorMessage()));
+				DriverHandle = handle;
 			}
 		}
 
@@ -218,8 +221,8 @@ namespace WiFiFoFum {
 		// Set power level to given value
 		public static uint TxPowerLevel {
 
-			// Write-only property: the value goes to the driver as the Data word, with 8 input
-			// bytes and no output buffer.
+			// Write-only property: the value goes to the driver as the Data word, with the whole
+			// record as input and no output buffer.
 			set {
 				lock (WiFiLock) {                    
 					unsafe {
@@ -232,7 +235,7 @@ namespace WiFiFoFum {
 							(*echo).Data = value;
 
 							// Convert device name to char array
-							char[] devNameArray = dev.ToCharArray();
+							char[] devNameArray = (dev + '\0').ToCharArray();
 							// Pin array
 							fixed (char *devname = devNameArray) {
 								// Set device name
@@ -245,7 +248,7 @@ namespace WiFiFoFum {
 								if (! DeviceIoControl ( DriverHandle,
 									IOCTL.IOCTL_NDISUIO_SET_OID_VALUE,
 									new IntPtr(bptr),       
-									8,
+									sizeof(NDISUIO_SET_OID),
 									IntPtr.Zero,      
 									0,
 									out bytesReturned, //BytesRet
@@ -278,7 +281,7 @@ namespace WiFiFoFum {
 							uint newval = (uint) value;
 							(*echo).Data = newval;
 
-							char[] devArray = dev.ToCharArray();
+							char[] devArray = (dev + '\0').ToCharArray();
 							fixed (char *devname = devArray) {
 								(*echo).ptcDeviceName = devname;
 								int x;
@@ -311,11 +314,11 @@ namespace WiFiFoFum {
 							int newval = (int )value;
 							(*echo).Data = *((uint*) (&newval));
 
-							char[] devArray = dev.ToCharArray();
+							char[] devArray = (dev + '\0').ToCharArray();
 							fixed (char *devname = devArray) {
 								(*echo).ptcDeviceName = devname;
 								int x;
-								if (!DeviceIoControl(DriverHandle, IOCTL.IOCTL_NDISUIO_SET_OID_VALUE, new IntPtr(bptr), 8, new IntPtr(bptr),  0, out x, IntPtr.Zero)) {
+								if (!DeviceIoControl(DriverHandle, IOCTL.IOCTL_NDISUIO_SET_OID_VALUE, new IntPtr(bptr), sizeof(NDISUIO_SET_OID), new IntPtr(bptr),  0, out x, IntPtr.Zero)) {
 									throw new IOException(String.Format("WiFiMan: {0}", GetLastErrorMessage()));
 								}
 							}
@@ -339,7 +342,7 @@ namespace WiFiFoFum {
 						(*echo).Oid = OID.OID_802_11_BSSID_LIST_SCAN;
                     
 						// Convert device name to char array
-						char[] devArray = dev.ToCharArray();
+						char[] devArray = (dev + '\0').ToCharArray();
 						fixed (char *devname = devArray) {
 							// Set device name
 							(*echo).ptcDeviceName  = devname;
@@ -391,7 +394,7 @@ namespace WiFiFoFum {
 						(*echo).Oid = OID.OID_802_11_DISASSOCIATE;
                     
 						// Convert device name to char array
-						char[] devArray = dev.ToCharArray();
+						char[] devArray = (dev + '\0').ToCharArray();
 						fixed (char *devname = devArray) {
 							// Set device name
 							(*echo).ptcDeviceName  = devname;
@@ -424,9 +427,11 @@ namespace WiFiFoFum {
 		// Close wireless connection
 		//
 		public static void Close() {
-			// Does not take WiFiLock and ignores CloseHandle's result.
-			CloseHandle(DriverHandle);
-			DriverHandle = IntPtr.Zero;
+			// Takes WiFiLock, so no request is using the handle, and ignores CloseHandle's result.
+			lock(WiFiLock) {
+				CloseHandle(DriverHandle);
+				DriverHandle = IntPtr.Zero;
+			}
 		}   
 
 		//

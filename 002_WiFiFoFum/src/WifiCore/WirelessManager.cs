@@ -98,8 +98,11 @@ namespace WifiCore
 					throw new System.IO.IOException("Wireless connection already initialized!");
 				}
 	
-				DriverHandle = CreateFile(NDIS_FILE_NAME, GENERIC_READ | GENERIC_WRITE, 0,
+				IntPtr handle = CreateFile(NDIS_FILE_NAME, GENERIC_READ | GENERIC_WRITE, 0,
 					0, OPEN_EXISTING, FILE_ATTRIBUTE_NORMAL, INVALID_HANDLE_VALUE);
+				if (handle == new IntPtr(INVALID_HANDLE_VALUE))
+					throw new System.IO.IOException("WiFiMan: "+GetLastErrorMessage());
+				DriverHandle = handle;
 
 			}//lock
 		}
@@ -116,12 +119,14 @@ namespace WifiCore
 			}
 			set
 			{
+				string tempString = value.Name + '\0';
 				if(current != null)
 				{
+					NdisDevice[] found = devices;
 					Close();
 					Init();
+					devices = found;
 				}
-				string tempString = value.Name + '\0';
 
 				current = value;
 			}
@@ -182,12 +187,12 @@ namespace WifiCore
 						info = (NDISUIO_SET_OID*)input;
 						info->Oid = OID.OID_802_11_RTS_THRESHOLD;
 						info->Data = value;
-						char[] devName = CurrentDevice.Name.ToCharArray();
+						char[] devName = (CurrentDevice.Name + '\0').ToCharArray();
 						fixed(char* c = &devName[0])
 						{
 							info->ptcDeviceName = c;
 							if(!DeviceIoControl(DriverHandle,IOCTL.IOCTL_NDISUIO_SET_OID_VALUE,
-								(IntPtr)input,8,(IntPtr)input,0,out bytesReturned,IntPtr.Zero))
+								(IntPtr)input,sizeof(NDISUIO_SET_OID),(IntPtr)input,0,out bytesReturned,IntPtr.Zero))
 									throw new System.IO.IOException("WiFiMan: "+GetLastErrorMessage());
 						}//fixed
 					}
@@ -209,12 +214,12 @@ namespace WifiCore
 						info = (NDISUIO_SET_OID*)input;
 						info->Oid = OID.OID_802_11_FRAGMENTATION_THRESHOLD;
 						info->Data = value;
-						char[] devName = CurrentDevice.Name.ToCharArray();
+						char[] devName = (CurrentDevice.Name + '\0').ToCharArray();
 						fixed(char* c = &devName[0])
 						{
 							info->ptcDeviceName = c;
 							if(!DeviceIoControl(DriverHandle,IOCTL.IOCTL_NDISUIO_SET_OID_VALUE,
-								(IntPtr)input,8,(IntPtr)input,0,out bytesReturned,IntPtr.Zero))
+								(IntPtr)input,sizeof(NDISUIO_SET_OID),(IntPtr)input,0,out bytesReturned,IntPtr.Zero))
 									throw new System.IO.IOException("WiFiMan: "+GetLastErrorMessage());
 						}//fixed
 					}
@@ -238,12 +243,12 @@ namespace WifiCore
 						info->Oid = OID.OID_802_11_POWER_MODE;
 						int tempValue = (int)value;
 						info->Data = (uint)tempValue;
-						char[] devName = CurrentDevice.Name.ToCharArray();
+						char[] devName = (CurrentDevice.Name + '\0').ToCharArray();
 						fixed(char* c = &devName[0])
 						{
 							info->ptcDeviceName = c;
 							if(!DeviceIoControl(DriverHandle,IOCTL.IOCTL_NDISUIO_SET_OID_VALUE,
-								(IntPtr)input,8,(IntPtr)input,0,out bytesReturned,IntPtr.Zero))
+								(IntPtr)input,sizeof(NDISUIO_SET_OID),(IntPtr)input,0,out bytesReturned,IntPtr.Zero))
 									throw new System.IO.IOException("WiFiMan: "+GetLastErrorMessage());
 						}//fixed
 					}
@@ -267,12 +272,12 @@ namespace WifiCore
 						info->Oid = OID.OID_802_11_NETWORK_TYPE_IN_USE;
 						int tempValue = (int)value;
 						info->Data = (uint)tempValue;
-						char[] devName = CurrentDevice.Name.ToCharArray();
+						char[] devName = (CurrentDevice.Name + '\0').ToCharArray();
 						fixed(char* c = &devName[0])
 						{
 							info->ptcDeviceName = c;
 							if(!DeviceIoControl(DriverHandle,IOCTL.IOCTL_NDISUIO_SET_OID_VALUE,
-								(IntPtr)input,8,(IntPtr)input,0,out bytesReturned,IntPtr.Zero))
+								(IntPtr)input,sizeof(NDISUIO_SET_OID),(IntPtr)input,0,out bytesReturned,IntPtr.Zero))
 								throw new System.IO.IOException("WiFiMan: "+GetLastErrorMessage());
 						}//fixed
 					}
@@ -294,12 +299,12 @@ namespace WifiCore
 						info = (NDISUIO_SET_OID*)input;
 						info->Oid = OID.OID_802_11_TX_POWER_LEVEL;
 						info->Data = value;
-						char[] devName = CurrentDevice.Name.ToCharArray();
+						char[] devName = (CurrentDevice.Name + '\0').ToCharArray();
 						fixed(char* c = &devName[0])
 						{
 							info->ptcDeviceName = c;
 							if(!DeviceIoControl(DriverHandle,IOCTL.IOCTL_NDISUIO_SET_OID_VALUE,
-								(IntPtr)input,8,IntPtr.Zero,0,out bytesReturned,IntPtr.Zero))
+								(IntPtr)input,sizeof(NDISUIO_SET_OID),IntPtr.Zero,0,out bytesReturned,IntPtr.Zero))
 								throw new System.IO.IOException("WiFiMan: "+GetLastErrorMessage());
 						}//fixed
 					}
@@ -322,12 +327,12 @@ namespace WifiCore
 						info->Oid = OID.OID_802_11_INFRASTRUCTURE_MODE;
 						int tempValue = (int)value;
 						info->Data = (uint)tempValue;
-						char[] devName = CurrentDevice.Name.ToCharArray();
+						char[] devName = (CurrentDevice.Name + '\0').ToCharArray();
 						fixed(char* c = &devName[0])
 						{
 							info->ptcDeviceName = c;
 							if(!DeviceIoControl(DriverHandle,IOCTL.IOCTL_NDISUIO_SET_OID_VALUE,
-								(IntPtr)input,8,(IntPtr)input,0,out bytesReturned,IntPtr.Zero))
+								(IntPtr)input,sizeof(NDISUIO_SET_OID),(IntPtr)input,0,out bytesReturned,IntPtr.Zero))
 								throw new System.IO.IOException("WiFiMan: "+GetLastErrorMessage());
 						}//fixed
 					}
@@ -351,12 +356,12 @@ namespace WifiCore
 						info->Oid = OID.OID_802_11_AUTHENTICATION_MODE;
 						int tempValue = (int)value;
 						info->Data = (uint)tempValue;
-						char[] devName = CurrentDevice.Name.ToCharArray();
+						char[] devName = (CurrentDevice.Name + '\0').ToCharArray();
 						fixed(char* c = &devName[0])
 						{
 							info->ptcDeviceName = c;
 							if(!DeviceIoControl(DriverHandle,IOCTL.IOCTL_NDISUIO_SET_OID_VALUE,
-								(IntPtr)input,8,(IntPtr)input,0,out bytesReturned,IntPtr.Zero))
+								(IntPtr)input,sizeof(NDISUIO_SET_OID),(IntPtr)input,0,out bytesReturned,IntPtr.Zero))
 									throw new System.IO.IOException("WiFiMan: "+GetLastErrorMessage());
 						}//fixed
 					}
@@ -379,7 +384,7 @@ namespace WifiCore
 				{
 					info = (NDISUIO_SET_OID*)input;
 					info->Oid = OID.OID_802_11_BSSID_LIST_SCAN;
-					char[] devName = CurrentDevice.Name.ToCharArray();
+					char[] devName = (CurrentDevice.Name + '\0').ToCharArray();
 					fixed(char* c = &devName[0])
 					{
 						info->ptcDeviceName = c;
@@ -419,7 +424,7 @@ namespace WifiCore
 				{
 					info = (NDISUIO_SET_OID*)input;
 					info->Oid = OID.OID_802_11_DISASSOCIATE;
-					char[] devName = CurrentDevice.Name.ToCharArray();
+					char[] devName = (CurrentDevice.Name + '\0').ToCharArray();
 					fixed(char* c = &devName[0])
 					{
 						info->ptcDeviceName = c;
@@ -433,10 +438,13 @@ namespace WifiCore
 		}
 		public static void Close()
 		{
-			CloseHandle(DriverHandle);
-			DriverHandle = IntPtr.Zero;
-			current = null;
-			devices = new NdisDevice[0];
+			lock (WiFiLock)
+			{
+				CloseHandle(DriverHandle);
+				DriverHandle = IntPtr.Zero;
+				current = null;
+				devices = new NdisDevice[0];
+			}//lock
 		}
 
 		public static string GetLastErrorMessage()

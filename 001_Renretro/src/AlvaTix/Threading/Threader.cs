@@ -36,7 +36,7 @@ namespace AlvaTix.Threading
 					Thread thread = new Thread(new ThreadStart(MyWorkerThread));
 					thread.Start();
 				}
-				else // then start the stopping sequence
+				else if(!workerThreadDone) // then start the stopping sequence; with no worker running there is nothing to wait for
 				{
 					workerThreadDone = true;
 					workerThreadTerminated.WaitOne();

@@ -70,8 +70,8 @@ namespace Renretro.IO.Ports {
 		[DllImport("coredll")] 
 		public static extern int WaitCommEvent(IntPtr hComm, ref int lpEvtMask);
 
-		[DllImport("coredll")]		
-		public static extern unsafe int Write(IntPtr hComm,byte* buffer, int count, out int BytesWritten);
+		[DllImport("coredll.dll", EntryPoint="WriteFile", SetLastError=true)]
+		private static extern unsafe int CEWriteFile(IntPtr hFile, byte* lpBuffer, int nNumberOfBytesToWrite, out int lpNumberOfBytesWritten, IntPtr lpOverlapped);
 
 		// Constructor
 		private Comm() {}
@@ -119,6 +119,14 @@ namespace Renretro.IO.Ports {
 		{
 			BytesRead=0;
 			return CEReadFile(hComm, buffer, count, ref BytesRead, IntPtr.Zero);			
+		}
+
+		/// <summary>
+		/// Writes a Buffer to a com resource; 0 is returned when the operation was unsucessful.
+		/// </summary>
+		public static unsafe int Write(IntPtr hComm,byte* buffer, int count, out int BytesWritten)
+		{
+			return CEWriteFile(hComm, buffer, count, out BytesWritten, IntPtr.Zero);
 		}
 
 		#region Close
