@@ -84,7 +84,8 @@ namespace WiFiFoFum
 			{
 				list = aplist;
 			}
-			Paint(this.CreateGraphics());
+			using(Graphics g = this.CreateGraphics())
+				Paint(g);
 		}
 
 		protected override void OnPaintBackground(PaintEventArgs e)
@@ -110,7 +111,8 @@ namespace WiFiFoFum
 
 		void DrawRadar(object o, EventArgs e)
 		{
-			Paint(this.CreateGraphics());
+			using(Graphics g = this.CreateGraphics())
+				Paint(g);
 		}
 
 
@@ -195,7 +197,8 @@ namespace WiFiFoFum
 						}
 						else
 						{
-							g.DrawPolygon(new Pen(textBrush.Color),p);
+							using(Pen pen = new Pen(textBrush.Color))
+								g.DrawPolygon(pen,p);
 						}
 
 						string s = ExtendedInfo ? System.String.Concat(System.String.Concat(ap.SSID,"\n"),ap.signalStrength) : ap.SSID;
@@ -208,6 +211,7 @@ namespace WiFiFoFum
 				// copy offscreen buffer onto screen
 				
 				gg.DrawImage(buffer,screen,bufferrect,GraphicsUnit.Pixel);
+				g.Dispose();
 			}
 		}
 		#endregion

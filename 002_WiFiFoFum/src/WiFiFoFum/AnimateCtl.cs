@@ -51,6 +51,8 @@ namespace WiFiFoFum
 
 		protected override void Dispose( bool disposing )
 		{
+			if( disposing )
+				fTimer.Dispose();
 			base.Dispose( disposing );
 		}
 

@@ -75,6 +75,7 @@ namespace WiFiFoFum
 		private System.Windows.Forms.TextBox wepSoundFileTextBox;
 		private System.Windows.Forms.Label label11;
 		private string scanTimeText = "";
+		private bool loaded;
 
 		public OptionsForm()
 		{
@@ -106,6 +107,10 @@ namespace WiFiFoFum
 		protected override void OnActivated(EventArgs e)
 		{
 			base.OnActivated (e);
+			// load on the first activation only, so edits not yet applied outlive a message box
+			if (loaded)
+				return;
+			loaded = true;
 			autoStartGPSCheckBox.Checked = RegistryManager.AutoOpenGPS;
 
 			portComboBox.SelectedItem = RegistryManager.GPSPort;
@@ -250,8 +255,9 @@ namespace WiFiFoFum
 
 		private void agressiveScanningCheckBox_CheckStateChanged(object sender, System.EventArgs e)
 		{
+			bool oldVal = RegistryManager.AgressiveScanning;
 			RegistryManager.AgressiveScanning = agressiveScanningCheckBox.Checked;
-			if (agressiveScanningCheckBox.Checked)
+			if (agressiveScanningCheckBox.Checked && !oldVal)
 			{
 				MessageBox.Show(LocRM.GetString("AggressiveWarning"),LocRM.GetString("Warning"),
 					MessageBoxButtons.OK,

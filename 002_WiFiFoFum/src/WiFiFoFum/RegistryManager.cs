@@ -824,11 +824,13 @@ namespace WiFiFoFum
 					//PPC
 					reg = Registry.CurrentUser.CreateSubKey(@"ControlPanel\Notifications\{8ddf46e7-56ed-4750-9e58-afc6ce486d03}");
 					popup = (int)reg.GetValue("Options", 0);
+					reg.Close();
 					return popup != 0;
 				}
 				//SP2003
 				reg = Registry.CurrentUser.CreateSubKey(@"ControlPanel\Notifications\{DDBD3B44-80B0-4b24-9DC4-839FEA6E559E}");
 				int soundEnabled = (int)reg.GetValue("Options", 0);
+				reg.Close();
 				return soundEnabled != 0;
 			}
 			set

@@ -440,12 +440,14 @@ namespace WiFiFoFum
 				{
 					Microsoft.Win32.RegistryKey regKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("ControlPanel\\Notifications\\{8ddf46e7-56ed-4750-9e58-afc6ce486d03}");
 					int returnValue1 = (int)regKey.GetValue("Options", 0);
+					regKey.Close();
 					return (returnValue1 != 0);
 				}
 				else
 				{
 					Microsoft.Win32.RegistryKey regKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("ControlPanel\\Notifications\\{DDBD3B44-80B0-4b24-9DC4-839FEA6E559E}");
 			 		int returnValue = (int)regKey.GetValue("Options", 0);
+					regKey.Close();
 					return (returnValue != 0);
 				}
 			}

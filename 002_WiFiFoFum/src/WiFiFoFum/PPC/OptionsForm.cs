@@ -628,6 +628,7 @@ namespace WiFiFoFum.PPC
 
 
 		private string scanTimeText = "";
+		private bool loaded;
 
 
 		public OptionsForm()
@@ -661,6 +662,12 @@ namespace WiFiFoFum.PPC
 		protected override void OnActivated(EventArgs e)
 		{
 			base.OnActivated(e);
+
+			// load options on the first activation only, so edits not yet applied outlive a
+			// message box or dialog
+			if(loaded)
+				return;
+			loaded = true;
 
 			// load options
 			dynamicRSSICheckBox.Checked = RegistryManager.DynamicRSSI;
@@ -975,7 +982,8 @@ namespace WiFiFoFum.PPC
 
 			foreach(string ssid in ssids)
 			{
-				ssidExcludeListBox.Items.Add(ssid);
+				if(ssid != "")
+					ssidExcludeListBox.Items.Add(ssid);
 			}
 		}
 

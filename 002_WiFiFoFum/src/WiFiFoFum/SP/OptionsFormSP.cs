@@ -42,16 +42,20 @@ namespace WiFiFoFum.SP
 			switch (st)
 			{
 				case "1  List":
-					new ListOptionsForm().ShowDialog();
+					using (ListOptionsForm form = new ListOptionsForm())
+						form.ShowDialog();
 					break;
 				case "2  GPS":
-					new GPSForm().ShowDialog();
+					using (GPSForm form = new GPSForm())
+						form.ShowDialog();
 					break;
 				case "5  Update":
-					new UpdateForm().ShowDialog();
+					using (UpdateForm form = new UpdateForm())
+						form.ShowDialog();
 					break;
 				case "6  Other":
-					new OtherForm().ShowDialog();
+					using (OtherForm form = new OtherForm())
+						form.ShowDialog();
 					break;
 				case "7  About":
 					MessageBox.Show("WiFiFoFum version " + Form1.version + "\r\n" + "Northwind Labs", "WiFiFoFum");
