@@ -628,7 +628,6 @@ namespace WiFiFoFum.PPC
 
 
 		private string scanTimeText = "";
-		private bool loaded;
 
 
 		public OptionsForm()
@@ -662,12 +661,6 @@ namespace WiFiFoFum.PPC
 		protected override void OnActivated(EventArgs e)
 		{
 			base.OnActivated(e);
-
-			// load options on the first activation only, so edits not yet applied outlive a
-			// message box or dialog
-			if(loaded)
-				return;
-			loaded = true;
 
 			// load options
 			dynamicRSSICheckBox.Checked = RegistryManager.DynamicRSSI;
