@@ -558,10 +558,26 @@ namespace Tests.WiFiFoFum
 			{
 				server.Close();
 			}
+
+			// a connection that breaks while the reply lines are read ends the check, not the program
+			TcpListener broken = new TcpListener(IPAddress.Loopback, port);
+			broken.Start();
+			broken.BeginAcceptSocket(delegate(IAsyncResult r) {
+				Socket socket = broken.EndAcceptSocket(r);
+				socket.Receive(new byte[4096]);
+				socket.Send(Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: 100\r\n\r\nWiFiFoFum\n2.0"));
+				Thread.Sleep(500);
+				socket.LingerState = new LingerOption(true, 0);
+				socket.Close();
+			}, null);
+			RegistryManager.CheckForUpdates = true;
+			Assert.False(RunProgram(app, () => false));
+			broken.Stop();
 		}
 
-		/// <summary>Runs the program until done or, once it has started, two seconds more.</summary>
-		static void RunProgram(string app, Func<bool> done)
+		/// <summary>Runs the program until done or, once it has started, two seconds more; true when it
+		/// ended by itself by then.</summary>
+		static bool RunProgram(string app, Func<bool> done)
 		{
 			ProcessStartInfo info = new ProcessStartInfo("mono", "WiFiFoFum.exe") { UseShellExecute = false, RedirectStandardError = true, WorkingDirectory = app };
 			Process program = Process.Start(info);
@@ -574,6 +590,7 @@ namespace Tests.WiFiFoFum
 				Stopwatch watch = Stopwatch.StartNew();
 				while(!done() && watch.ElapsedMilliseconds < 2000)
 					Thread.Sleep(20);
+				return program.HasExited;
 			}
 			finally
 			{

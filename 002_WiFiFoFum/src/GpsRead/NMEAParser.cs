@@ -37,8 +37,9 @@ namespace GpsRead
 			string []sep={splitStrings}; 
 			string []temp=NmeaDump.Split(sep[0].ToCharArray());
 			
-			foreach(string strCode in temp)
+			for(int i=0;i<temp.Length-1;i++)	// the last piece has no newline yet
 			{	
+				string strCode=temp[i];
 				if(strCode.Length>6 & strCode.StartsWith("$GP"))
 				{
 					string msg=strCode.Substring(3,3);
@@ -66,7 +67,7 @@ namespace GpsRead
 							break;
 					}//switch
 				}//if
-			}//foreach
+			}//for
 
 			int pos=temp.Length;
 			nmeaDump=temp[pos-1]; // keep the unfinished rest for the next call

@@ -63,6 +63,9 @@ namespace WiFiFoFum
 
             BinaryWriter binWriter = new BinaryWriter(File.Open( filename, FileMode.Create ),
                 Encoding.ASCII);
+            // the finally at the end closes the file also when a write or the history query fails
+            try
+            {
 
             binWriter.Write(Encoding.ASCII.GetBytes("NetS"));
             binWriter.Write((Int32)12);
@@ -184,7 +187,11 @@ namespace WiFiFoFum
 
             // Flush and Close finish the file, which FileMode.Create emptied when it was opened.
             binWriter.Flush();
-            binWriter.Close();
+            }
+            finally
+            {
+                binWriter.Close();
+            }
         }
     }
 }

@@ -81,7 +81,7 @@ namespace WiFiFoFum
 
 				if (s != null)
 				{
-					string[] split = s.Split(',');
+					string[] split = s.Split(new char[] { ',' }, 2);
 
 					loc.setLocationInfo(split[0], split[1]);
 				}
@@ -100,6 +100,8 @@ namespace WiFiFoFum
 
 		public override bool Equals(object obj)
 		{
+			if (!(obj is Location))
+				return false;
 			Location otherpoint = (Location)obj;
 			return 
 				this.Longitude == otherpoint.Longitude &&
@@ -120,7 +122,11 @@ namespace WiFiFoFum
 
 		public Location Clone()
 		{
-			return new Location(this.Longitude, this.Latitude, this.Precision, this.TimeTicks);
+			Location clone = new Location(this.Longitude, this.Latitude, this.Precision, this.TimeTicks);
+			clone.id = this.id;
+			if (otherLocationInfo != null)
+				clone.otherLocationInfo = (Hashtable)otherLocationInfo.Clone();
+			return clone;
 		}
 
 

@@ -2,7 +2,7 @@
  * Checks a web address for a newer release without blocking the caller. Check stores the expected
  * name and running version, then starts an asynchronous request. When the request finishes, result
  * reads a two-line reply of name then version and raises NewVersionAvailable if the name matches
- * and the version differs.
+ * and a version is given that differs.
  */
 using System;
 using System.Net;
@@ -48,11 +48,25 @@ namespace WiFiFoFum
 			}
 
 			StreamReader sr = new StreamReader(response.GetResponseStream());
-			string name = sr.ReadLine();
-			string newVersion = sr.ReadLine();
-			sr.Close();
-			// Any difference counts, so a reply naming an older version also raises the event.
-			if(name == appname && newVersion != currentVersion )
+			string name;
+			string newVersion;
+			try
+			{
+				name = sr.ReadLine();
+				newVersion = sr.ReadLine();
+			}
+			catch(Exception)
+			{
+				// A connection that fails while the reply is read ends the check quietly too.
+				return;
+			}
+			finally
+			{
+				sr.Close();
+			}
+			// Any difference counts, so a reply naming an older version also raises the event; a
+			// reply without a version line raises none.
+			if(name == appname && newVersion != null && newVersion != currentVersion )
 				if(NewVersionAvailable != null && NewVersionAvailable != null)
 					NewVersionAvailable(newVersion);
 		}

@@ -71,6 +71,9 @@ namespace WiFiFoFum
 
             BinaryWriter binWriter = new BinaryWriter( File.Open( filename,
                 FileMode.Create ), Encoding.ASCII );
+            // the finally at the end closes the file also when a write or the history query fails
+            try
+            {
             // Header: the raw ASCII bytes NetS with no length prefix, an Int32 12, then an Int32
             // record count.
             binWriter.Write( Encoding.ASCII.GetBytes( "NetS" ) );
@@ -200,7 +203,11 @@ namespace WiFiFoFum
             }
 
             binWriter.Flush();
-            binWriter.Close();
+            }
+            finally
+            {
+                binWriter.Close();
+            }
         }
     }
 }

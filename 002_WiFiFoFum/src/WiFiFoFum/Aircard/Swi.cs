@@ -150,11 +150,10 @@ namespace WiFiFoFum.Aircard
 
 
 
-            // If the modem never answers, Connect returns quietly: the API stays started and
-            // Connected stays true, but no notifications or host startup are enabled and nothing
-            // signals it.
+            // If the modem never answers, Connect fails like the other steps; the API stays started
+            // and Connected stays true, so Disconnect still shuts it down.
             if (isModemReady() == false)
-                return;			
+                throw new SwiException("isModemReady", SWI_RCODE.FAILED);
 
 			// Turn on notifications
 			rCode = SwiNotify(Notify.NetworkStatus, TIMEOUT);
