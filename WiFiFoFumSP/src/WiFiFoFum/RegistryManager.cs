@@ -439,9 +439,9 @@ namespace WiFiFoFum
 				if (System.Environment.OSVersion.Version.Major < 5)
 				{
 					Microsoft.Win32.RegistryKey regKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("ControlPanel\\Notifications\\{8ddf46e7-56ed-4750-9e58-afc6ce486d03}");
-					int returnValue1 = (int)regKey.GetValue("Options", 0);
+					int returnValue = (int)regKey.GetValue("Options", 0);
 					regKey.Close();
-					return (returnValue1 != 0);
+					return (returnValue != 0);
 				}
 				else
 				{
