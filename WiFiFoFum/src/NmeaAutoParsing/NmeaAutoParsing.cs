@@ -88,8 +88,7 @@ namespace NmeaAutoParsing
 		{
 			try
 			{
-				byte[] readBytes = new byte[PARSE_TRIGGER];
-				readBytes = port.Input;
+				byte[] readBytes = port.Input;
 
 				string s = System.Text.Encoding.ASCII.GetString(readBytes , 0 , readBytes.Length);
 	

@@ -6,10 +6,6 @@ using System.Diagnostics;
 using System.Xml.Serialization;
 using System.IO;
 using System.Collections;
-using System.ComponentModel;
-using System.Data;
-using System.Diagnostics;
-using System.Xml.Serialization;
 
 namespace WiFiFoFum {
     /// <summary>

@@ -37,8 +37,7 @@ namespace WiFiFoFum {
 						b[i] = *(bs++);
 					}
 					char[] ss = Encoding.ASCII.GetChars(b, 0, (int) SsidLength);
-					string s = new String(ss);
-					return s;
+					return new String(ss);
 				}
 			}
 		}

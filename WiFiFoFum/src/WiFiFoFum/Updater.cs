@@ -67,7 +67,7 @@ namespace WiFiFoFum
 			// Any difference counts, so a reply naming an older version also raises the event; a
 			// reply without a version line raises none.
 			if(name == appname && newVersion != null && newVersion != currentVersion )
-				if(NewVersionAvailable != null && NewVersionAvailable != null)
+				if(NewVersionAvailable != null)
 					NewVersionAvailable(newVersion);
 		}
 

@@ -32,9 +32,7 @@ namespace WiFiFoFum.WiFi
             // ReadLine blocks until net writes an error line or closes its error stream; on a
             // clean run it yields null, which prints an empty line. Close then frees the handle
             // without waiting for net to exit.
-            System.IO.StreamReader standardError = p.StandardError;
-
-            Console.WriteLine(standardError.ReadLine());
+            Console.WriteLine(p.StandardError.ReadLine());
 
             p.Close();
  
@@ -61,9 +59,7 @@ namespace WiFiFoFum.WiFi
             p.StartInfo.CreateNoWindow = true;
             p.Start();
 
-            System.IO.StreamReader standardError = p.StandardError;
-
-            Console.WriteLine(standardError.ReadLine());
+            Console.WriteLine(p.StandardError.ReadLine());
 
             p.Close();
 
