@@ -59,8 +59,7 @@ namespace WiFiFoFum
 			try
 			{
 				// Get Assembly path - keep radar image in same dir as dll
-				Bitmap b = new Bitmap(System.IO.Path.GetDirectoryName (System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName ) + "\\" + s);
-				back = b;
+				back = new Bitmap(System.IO.Path.GetDirectoryName (System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName ) + "\\" + s);
 				return true;
 			}
 			catch(Exception)
@@ -159,8 +158,8 @@ namespace WiFiFoFum
 					float x = 0.0f;
 					float y = 0.0f;
 					double angle = 0;
-					int rangle = 40;
-					int hl = highest - lowest;
+					int radius = 40;
+					int range = highest - lowest;
 
 					foreach(AccessPointScan ap in list.Values)
 					{
@@ -169,25 +168,25 @@ namespace WiFiFoFum
 						if(RegistryManager.DynamicRSSI)
 						{
 							int newval = ap.signalStrength - lowest;
-							double newperc = (double)newval / (double)hl * 100;
-							rangle = 100 - (int)newperc;
+							double newperc = (double)newval / (double)range * 100;
+							radius = 100 - (int)newperc;
 						}
 						else
 						{
-							rangle = ap.SignalStrength*-1;
+							radius = ap.SignalStrength*-1;
 						}
 										
 						// fit within boundaries of radar - this will cleverly drop signals below 0%
-						if(rangle>100)
-							rangle = 100;
-						if(rangle<0)
-							rangle = 0;
+						if(radius>100)
+							radius = 100;
+						if(radius<0)
+							radius = 0;
 
-						// change rangle into cartesian co-ordinates
+						// change radius into cartesian co-ordinates
 						// Magic numbers due to radar dimensions ~ 270*270
 						double rad = (Math.PI/180.0)*angle;
-						x = (float)((rangle)*Math.Cos(rad) + 119);
-						y = (float)((rangle)*Math.Sin(rad) + 150);
+						x = (float)((radius)*Math.Cos(rad) + 119);
+						y = (float)((radius)*Math.Sin(rad) + 150);
 
 						Point[] p = this.GetPolygon((int)x,(int)y);
 						if(ap.Privacy == 1)
@@ -201,7 +200,7 @@ namespace WiFiFoFum
 								g.DrawPolygon(pen,p);
 						}
 
-						string s = ExtendedInfo ? System.String.Concat(System.String.Concat(ap.SSID,"\n"),ap.signalStrength) : ap.SSID;
+						string s = ExtendedInfo ? ap.SSID + "\n" + ap.signalStrength : ap.SSID;
 						g.DrawString(s,font,textBrush,x,y);
 						angle+=40;
 					}

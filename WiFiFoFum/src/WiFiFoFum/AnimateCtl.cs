@@ -46,7 +46,7 @@ namespace WiFiFoFum
 			_delayInterval=25;
 
 			this.fTimer = new System.Windows.Forms.Timer();
-			this.fTimer.Tick += new EventHandler(timer1_Tick);
+			this.fTimer.Tick += new EventHandler(fTimer_Tick);
  		}
 
 		protected override void Dispose( bool disposing )
@@ -261,7 +261,7 @@ namespace WiFiFoFum
 			}
 		}
 
-		private void timer1_Tick(object sender, System.EventArgs e)
+		private void fTimer_Tick(object sender, System.EventArgs e)
 		{
 			Invalidate();
 		}
@@ -305,8 +305,7 @@ namespace WiFiFoFum
 		private System.Drawing.Color BackgroundImageColor(System.Drawing.Image image)
 		{
 			System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(image);
-			System.Drawing.Color c = bitmap.GetPixel(0,0);
-			return c;
+			return bitmap.GetPixel(0,0);
 		}
 
 		private void ResizeControl()

@@ -177,10 +177,10 @@ namespace WiFiFoFum {
 		// Decides if network layer should be ignored when
 		// getting list of devices
 		// 
-		private static bool shouldIgnore(string s) {
+		private static bool shouldIgnore(string name) {
 			// Matching is by prefix, so a name that starts with any listed entry is ignored.
-			foreach(string ss in ignoreDevices) {
-				if ( s.StartsWith(ss))
+			foreach(string prefix in ignoreDevices) {
+				if ( name.StartsWith(prefix))
 					return true;
 			}
 			return false;
@@ -278,16 +278,15 @@ namespace WiFiFoFum {
 							NDISUIO_SET_OID* echo = (NDISUIO_SET_OID*) bptr;
 							(*echo).Oid = OID.OID_802_11_INFRASTRUCTURE_MODE;
 							// The enum is sent as its plain numeric value in the Data word.
-							uint newval = (uint) value;
-							(*echo).Data = newval;
+							(*echo).Data = (uint) value;
 
 							char[] devArray = (dev + '\0').ToCharArray();
 							fixed (char *devname = devArray) {
 								(*echo).ptcDeviceName = devname;
-								int x;
+								int bytesReturned;
 								// The input length is the record size plus 4, and Buffer is also
 								// the output with length 0, so nothing is written back.
-								if (!DeviceIoControl(DriverHandle, IOCTL.IOCTL_NDISUIO_SET_OID_VALUE, new IntPtr(bptr), (sizeof(NDISUIO_SET_OID) + 4), new IntPtr(bptr), 0, out x, IntPtr.Zero)) {
+								if (!DeviceIoControl(DriverHandle, IOCTL.IOCTL_NDISUIO_SET_OID_VALUE, new IntPtr(bptr), (sizeof(NDISUIO_SET_OID) + 4), new IntPtr(bptr), 0, out bytesReturned, IntPtr.Zero)) {
 									throw new IOException(String.Format("WiFiMan: {0}", GetLastErrorMessage()));
 								}
 							}
@@ -317,8 +316,8 @@ namespace WiFiFoFum {
 							char[] devArray = (dev + '\0').ToCharArray();
 							fixed (char *devname = devArray) {
 								(*echo).ptcDeviceName = devname;
-								int x;
-								if (!DeviceIoControl(DriverHandle, IOCTL.IOCTL_NDISUIO_SET_OID_VALUE, new IntPtr(bptr), sizeof(NDISUIO_SET_OID), new IntPtr(bptr),  0, out x, IntPtr.Zero)) {
+								int bytesReturned;
+								if (!DeviceIoControl(DriverHandle, IOCTL.IOCTL_NDISUIO_SET_OID_VALUE, new IntPtr(bptr), sizeof(NDISUIO_SET_OID), new IntPtr(bptr),  0, out bytesReturned, IntPtr.Zero)) {
 									throw new IOException(String.Format("WiFiMan: {0}", GetLastErrorMessage()));
 								}
 							}
