@@ -88,12 +88,12 @@ namespace WiFiFoFum
 			ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(OptionsForm));
 			scanTimeText = resources.GetString("scanSpeedLabel.Text");			
 
-			int tbSubstarct = 14;
+			int moveSize = 14;
 			openSoundFileTextBox.Bounds = openSoundFileComboBox.Bounds;
-			openSoundFileTextBox.Width-=tbSubstarct;
+			openSoundFileTextBox.Width-=moveSize;
 											
 			wepSoundFileTextBox.Bounds = wepSoundFileComboBox.Bounds;
-			wepSoundFileTextBox.Width-=tbSubstarct;			
+			wepSoundFileTextBox.Width-=moveSize;			
 		}
 
 		public Label SerialLabel

@@ -50,13 +50,13 @@ namespace WiFiFoFum {
 		public int CompareTo(object o) {
 			// The cast throws if o is not a Rates.
 			Rates r = (Rates) o;
-			int i = 0;
-			for( int q = 0; q < 8; q++ ) {
-				// Each byte difference is weighted by 10^q: two rate sets that differ only at
+			int diff = 0;
+			for( int i = 0; i < 8; i++ ) {
+				// Each byte difference is weighted by 10^i: two rate sets that differ only at
 				// position 1, by +2, give 20.
-				i += (this[q] - r[q]) * (int) Math.Pow(10, q);
+				diff += (this[i] - r[i]) * (int) Math.Pow(10, i);
 			}
-			return i;
+			return diff;
 		}
 	}
 }

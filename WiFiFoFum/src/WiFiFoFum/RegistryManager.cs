@@ -829,9 +829,9 @@ namespace WiFiFoFum
 				}
 				//SP2003
 				reg = Registry.CurrentUser.CreateSubKey(@"ControlPanel\Notifications\{DDBD3B44-80B0-4b24-9DC4-839FEA6E559E}");
-				int soundEnabled = (int)reg.GetValue("Options", 0);
+				int options = (int)reg.GetValue("Options", 0);
 				reg.Close();
-				return soundEnabled != 0;
+				return options != 0;
 			}
 			set
 			{

@@ -64,10 +64,10 @@ namespace WiFiFoFum.Aircard
 		private static extern SWI_RCODE SwiSetHostStartup(bool bStartup, int timeout);
 
 		[DllImport("SwiApiInterface.dll")]
-		private static extern SWI_RCODE SwiNotify(Notify type, int TIMEOUT);
+		private static extern SWI_RCODE SwiNotify(Notify type, int timeout);
 
 		[DllImport("SwiApiInterface.dll")]
-		private static extern SWI_RCODE SwiStopNotify(Notify type, int TIMEOUT);
+		private static extern SWI_RCODE SwiStopNotify(Notify type, int timeout);
 
 		[DllImport("SwiApiInterface.dll")]
 		private static extern SWI_RCODE SwiGetCellID(ref int nCellID, int timeout);

@@ -771,9 +771,9 @@ namespace WiFiFoFum.PPC
 				// check to see if its really a number first
 				try
 				{
-					int temp = Int32.Parse(apSizeTextBox.Text);
+					int size = Int32.Parse(apSizeTextBox.Text);
 
-					RegistryManager.APSize = temp;
+					RegistryManager.APSize = size;
 				}
 				catch
 				{
@@ -847,9 +847,9 @@ namespace WiFiFoFum.PPC
 				// check to see if its really a number first
 				try
 				{
-					int temp = Int32.Parse(fontSizeTextBox.Text);
+					int size = Int32.Parse(fontSizeTextBox.Text);
 
-					RegistryManager.FontSize = temp;
+					RegistryManager.FontSize = size;
 				}
 				catch
 				{

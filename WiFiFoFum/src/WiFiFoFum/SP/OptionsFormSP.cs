@@ -35,11 +35,11 @@ namespace WiFiFoFum.SP
 				return;
 			}
 			int idx = listView1.SelectedIndices[0];
-			string st = listView1.Items[idx].Text;
+			string itemText = listView1.Items[idx].Text;
 			// Dispatch uses the exact item text, so renaming a row in InitializeComponent without
 			// changing its case here sends it to the default message, as already happens for Radar
 			// and Scanner.
-			switch (st)
+			switch (itemText)
 			{
 				case "1  List":
 					using (ListOptionsForm form = new ListOptionsForm())
