@@ -34,12 +34,11 @@ namespace GpsRead
 
 		public void ParseCodes()				//this function will parse the result and break up each line
 		{
-			string []sep={splitStrings}; 
-			string []temp=NmeaDump.Split(sep[0].ToCharArray());
+			string []lines=NmeaDump.Split(splitStrings.ToCharArray());
 			
-			for(int i=0;i<temp.Length-1;i++)	// the last piece has no newline yet
+			for(int i=0;i<lines.Length-1;i++)	// the last piece has no newline yet
 			{	
-				string strCode=temp[i];
+				string strCode=lines[i];
 				if(strCode.Length>6 & strCode.StartsWith("$GP"))
 				{
 					string msg=strCode.Substring(3,3);
@@ -69,8 +68,7 @@ namespace GpsRead
 				}//if
 			}//for
 
-			int pos=temp.Length;
-			nmeaDump=temp[pos-1]; // keep the unfinished rest for the next call
+			nmeaDump=lines[lines.Length-1]; // keep the unfinished rest for the next call
 		}
 		
 		public override string ToString()

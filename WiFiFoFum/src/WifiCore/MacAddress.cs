@@ -37,21 +37,21 @@ namespace WifiCore
 		{
 			if(obj is MacAddress)
 			{
-				MacAddress temp = (MacAddress)obj;
-				return temp.b0_3 == b0_3 && temp.b4_5 == b4_5;
+				MacAddress other = (MacAddress)obj;
+				return other.b0_3 == b0_3 && other.b4_5 == b4_5;
 			}
 			return false;
 		}
 
 		public int CompareTo(object o)
 		{
-			MacAddress temp = (MacAddress)o;
+			MacAddress other = (MacAddress)o;
 
 			int diff = 0;
 
 			for(int i=0; i<6; i++)
 			{
-				diff += (this[i] - temp[i]) * (int)Math.Pow(10, i);
+				diff += (this[i] - other[i]) * (int)Math.Pow(10, i);
 			}
 			return diff;
 		}
@@ -75,7 +75,7 @@ namespace WifiCore
 				else
 					result =(byte)(0xFF & (b4_5 >> ((pos - 4) * 8)));
 
-				return (byte)((int)result & 0x7F);
+				return (byte)(result & 0x7F);
 			}
 		}
 		public override string ToString()
@@ -102,21 +102,21 @@ namespace WifiCore
 		{
 			if(obj is Rates)
 			{
-				Rates temp = (Rates)obj;
-				return temp.b0_3 == b0_3 && temp.b4_5 == b4_5;
+				Rates other = (Rates)obj;
+				return other.b0_3 == b0_3 && other.b4_5 == b4_5;
 			}
 			return false;
 		}
 
 		public int CompareTo(object o)
 		{
-			Rates temp = (Rates)o;
+			Rates other = (Rates)o;
 
 			int diff = 0;
 
 			for(int i=0; i<8; i++)
 			{
-				diff += (this[i] - temp[i]) * (int)Math.Pow(10, i);
+				diff += (this[i] - other[i]) * (int)Math.Pow(10, i);
 			}
 			return diff;
 		}

@@ -241,8 +241,7 @@ namespace WifiCore
 					{
 						info = (NDISUIO_SET_OID*)input;
 						info->Oid = OID.OID_802_11_POWER_MODE;
-						int tempValue = (int)value;
-						info->Data = (uint)tempValue;
+						info->Data = (uint)value;
 						char[] devName = (CurrentDevice.Name + '\0').ToCharArray();
 						fixed(char* c = &devName[0])
 						{
@@ -270,8 +269,7 @@ namespace WifiCore
 					{
 						info = (NDISUIO_SET_OID*)input;
 						info->Oid = OID.OID_802_11_NETWORK_TYPE_IN_USE;
-						int tempValue = (int)value;
-						info->Data = (uint)tempValue;
+						info->Data = (uint)value;
 						char[] devName = (CurrentDevice.Name + '\0').ToCharArray();
 						fixed(char* c = &devName[0])
 						{
@@ -325,8 +323,7 @@ namespace WifiCore
 					{
 						info = (NDISUIO_SET_OID*)input;
 						info->Oid = OID.OID_802_11_INFRASTRUCTURE_MODE;
-						int tempValue = (int)value;
-						info->Data = (uint)tempValue;
+						info->Data = (uint)value;
 						char[] devName = (CurrentDevice.Name + '\0').ToCharArray();
 						fixed(char* c = &devName[0])
 						{
@@ -354,8 +351,7 @@ namespace WifiCore
 					{
 						info = (NDISUIO_SET_OID*)input;
 						info->Oid = OID.OID_802_11_AUTHENTICATION_MODE;
-						int tempValue = (int)value;
-						info->Data = (uint)tempValue;
+						info->Data = (uint)value;
 						char[] devName = (CurrentDevice.Name + '\0').ToCharArray();
 						fixed(char* c = &devName[0])
 						{
@@ -461,21 +457,21 @@ namespace WifiCore
 
 	public class NdisDevice
 	{
-		string n, d;
+		string name, description;
 		public NdisDevice(string name, string desc)
 		{
-			this.n = name;
-			this.d = desc;
+			this.name = name;
+			this.description = desc;
 
 			accessPoints = new AccessPoint[0];
-			accessPointsHashable = new Hashtable();
+			accessPointsHashtable = new Hashtable();
 		}
 
-		public string Name { get { return this.n; } }
-		public string Description { get { return this.d; } }
+		public string Name { get { return this.name; } }
+		public string Description { get { return this.description; } }
 		
 		internal AccessPoint[] accessPoints = new AccessPoint[0];
-		internal Hashtable accessPointsHashable;
+		internal Hashtable accessPointsHashtable;
 		public AccessPoint [] AccessPoints { get { return (AccessPoint[])this.accessPoints.Clone(); } }
 
 		public AccessPoint CurrentAP
@@ -526,7 +522,7 @@ namespace WifiCore
 
 		public override string ToString()
 		{
-			return this.d;
+			return this.description;
 		}
 
 	}
