@@ -18,7 +18,7 @@ namespace NmeaParser
         StringBuilder sb;
         long macaddy = -1;
 
-        byte[] buffer1 = new byte[8192];
+        byte[] buffer = new byte[8192];
 
         public NmeaBTStream( long macAddress )
         {
@@ -76,11 +76,11 @@ namespace NmeaParser
                     }
 
 
-                    if ( ( read = client.GetStream().Read( buffer1, 0, buffer1.Length ) ) > 0 )
+                    if ( ( read = client.GetStream().Read( buffer, 0, buffer.Length ) ) > 0 )
                     {
                         // we got something! reset the readTime timer.
                         readTime = Environment.TickCount;
-                        data.Append( Encoding.ASCII.GetString( buffer1, 0, read ) );
+                        data.Append( Encoding.ASCII.GetString( buffer, 0, read ) );
                     }
                 }
             }

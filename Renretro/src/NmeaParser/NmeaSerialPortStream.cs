@@ -38,7 +38,7 @@ namespace NmeaParser
 		{}
         
         /// <summary>
-        /// Creates a NmeaSerialPortStream with specified character encoding that can be used by the NmeaParser class.
+        /// Creates a NmeaSerialPortStream with specified read timeout that can be used by the NmeaParser class.
         /// </summary>
         /// <param name="comm">The comm port to open</param>
         /// <param name="baud">The baud rate of the GPS device</param>

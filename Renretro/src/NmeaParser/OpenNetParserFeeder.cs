@@ -15,7 +15,7 @@ namespace NmeaParser
 		private StringBuilder recievedData = new StringBuilder();
 
 		private Port port;
-		private string portnum;
+		private string portName;
 		private int baudrate;
 		private ParserFeederChecker checker;
 		private int portBufferSize = 100;
@@ -32,7 +32,7 @@ namespace NmeaParser
 		}
 		public OpenNetParserFeeder(string useport, int baudrate, bool syncTime)
 		{
-			portnum = useport;
+			portName = useport;
 			this.baudrate = baudrate;
 		}
 		public int BaudRate
@@ -50,7 +50,7 @@ namespace NmeaParser
 					port.Dispose();
 				}
 				portSettings = new HandshakeNone();
-				port = new Port(portnum,portSettings);
+				port = new Port(portName,portSettings);
 				port.RThreshold = 128;
 				port.InputLen = portBufferSize;
 				port.Settings.BaudRate = (BaudRates)baudrate;
@@ -106,8 +106,8 @@ namespace NmeaParser
 		}
 		public string CurrentPort
 		{
-			get{return portnum;}
-			set{portnum = value;}
+			get{return portName;}
+			set{portName = value;}
 		}
 
 		public Parser Parser

@@ -15,7 +15,7 @@ namespace NmeaParser
 		private StringBuilder recievedData = new StringBuilder();
 
 		private SerialPort port;
-		private string portnum;
+		private string portName;
 		private int baudrate;
 		private ParserFeederChecker checker;
 		private int portBufferSize = 100;
@@ -31,7 +31,7 @@ namespace NmeaParser
 		}
 		public ParserFeeder(string useport, int baudrate, bool syncTime)
 		{
-			portnum = useport;
+			portName = useport;
 			this.baudrate = baudrate;
 		}
 		public int BaudRate
@@ -48,7 +48,7 @@ namespace NmeaParser
 					port.Close();
 					port.Dispose();
 				}
-				port = new SerialPort(portnum,baudrate);
+				port = new SerialPort(portName,baudrate);
 				port.Handshake = Handshake.None;
 				port.ReceivedBytesThreshold = 128;
 				port.ReadBufferSize = portBufferSize;
@@ -104,8 +104,8 @@ namespace NmeaParser
 		}
 		public string CurrentPort
 		{
-			get{return portnum;}
-			set{portnum = value;}
+			get{return portName;}
+			set{portName = value;}
 		}
 
 		public NmeaParser.Parser Parser
@@ -123,7 +123,7 @@ namespace NmeaParser
 			double reads = took.Ticks;
 			lastDataAge = DateTime.Now.Ticks;
 			string line = "";
-			int poo = 0;
+			int linesRead = 0;
 			bool finished=false;
 			while(!finished)
 			{
@@ -136,7 +136,7 @@ namespace NmeaParser
 					finished=true;
 					continue;
 				}
-				poo++;
+				linesRead++;
 				lastDataAge = DateTime.Now.Ticks;
 				if (LineRead != null) 
 				{

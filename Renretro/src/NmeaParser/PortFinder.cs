@@ -9,7 +9,7 @@ namespace NmeaParser
 	{
 		private const int PORT_SCAN_TIME = 1200; // Need 1200msec for hardware GPS
 
-		public delegate void TryingPortEventHandler(string portName, int num);
+		public delegate void TryingPortEventHandler(string portName, int portNumber);
         public event TryingPortEventHandler OnTryingPort;
 
 		string dataStr = String.Empty;
